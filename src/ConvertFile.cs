@@ -196,6 +196,19 @@ namespace Converter
             }
         }
 
+        /// <summary>
+        /// The engine calls this first: it creates the list, the ID lookup and the main window.
+        /// </summary>
+        public static Converter.ConverterForm CreateForm(Converter.IConverterEngine Engine)
+        {
+            Converter.ConvertFile.AllFiles = new List<Converter.ConvertFile>();
+            Converter.ConvertFile.FilesMap = new Dictionary<uint, Converter.ConvertFile>();
+            Converter.ConvertFile.Form = new Converter.ConverterForm();
+            Converter.ConvertFile.Form.Engine = Engine;
+            Converter.ConvertFile.Form.InitializeList(Converter.ConvertFile.AllFiles);
+            return Converter.ConvertFile.Form;
+        }
+
         public static List<Converter.ConvertFile> GetAllFiles()
         {
             return Converter.ConvertFile.AllFiles;

@@ -300,6 +300,7 @@ namespace Converter
             // 
             this.AlbumTextBox.Name = "AlbumTextBox";
             this.AlbumTextBox.Size = new System.Drawing.Size(100, 23);
+            this.AlbumTextBox.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.AlbumKeyPress);
             // 
             // setArtistMenuItem
             // 
@@ -313,6 +314,7 @@ namespace Converter
             // 
             this.ArtistTextBox.Name = "ArtistTextBox";
             this.ArtistTextBox.Size = new System.Drawing.Size(100, 23);
+            this.ArtistTextBox.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.ArtistKeyPress);
             // 
             // toolStripSeparator1
             // 
@@ -448,6 +450,9 @@ namespace Converter
                 "ds_music\r\n";
             this.URLTextEdit.KeyDown += new System.Windows.Forms.KeyEventHandler(this.URLTextEdit_KeyDown);
             this.URLTextEdit.Enter += new System.EventHandler(this.URLTextEdit_Enter);
+            this.URLTextEdit.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.URLTextEdit_KeyPress);
+            this.URLTextEdit.TextChanged += new System.EventHandler(this.URLTextEdit_TextChanged);
+            this.URLTextEdit.Click += new System.EventHandler(this.URLTextEdit_Click);
             // 
             // folderBrowserDialog1
             // 
@@ -988,13 +993,27 @@ namespace Converter
         private void AlbumKeyPress(object sender, KeyPressEventArgs e)
         {
             if (e.KeyChar == 13)
+            {
+                foreach (ConvertFile file in Mp3ListView.SelectedObjects)
+                {
+                    file.Album = AlbumTextBox.Text;
+                    RefreshFile(file);
+                }
                 CompletedMenu.Close(ToolStripDropDownCloseReason.ItemClicked);
+            }
         }
 
         private void ArtistKeyPress(object sender, KeyPressEventArgs e)
         {
             if (e.KeyChar == 13)
+            {
+                foreach (ConvertFile file in Mp3ListView.SelectedObjects)
+                {
+                    file.Artist = ArtistTextBox.Text;
+                    RefreshFile(file);
+                }
                 CompletedMenu.Close(ToolStripDropDownCloseReason.ItemClicked);
+            }
         }
 
         private void URLTextEdit_KeyPress(object sender, KeyPressEventArgs e)
