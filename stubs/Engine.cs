@@ -77,6 +77,7 @@ namespace Converter
 
         public void Start(string Urls, string SaveFolder, int Format, bool LowQuality, bool KeepVideo, bool UpdateItunes)
         {
+            Directory.CreateDirectory(SaveFolder);
             foreach (string line in Urls.Split(new[] { '\r', '\n' }, StringSplitOptions.RemoveEmptyEntries))
             {
                 Job job = new Job { ID = ++lastID, Url = line.Trim(), LowQuality = LowQuality, KeepVideo = KeepVideo, UpdateItunes = UpdateItunes };
