@@ -301,6 +301,7 @@ namespace Converter
             this.AlbumTextBox.Name = "AlbumTextBox";
             this.AlbumTextBox.Size = new System.Drawing.Size(100, 23);
             this.AlbumTextBox.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.AlbumKeyPress);
+            this.AlbumTextBox.Click += new System.EventHandler(this.MenuTextBox_Click);
             // 
             // setArtistMenuItem
             // 
@@ -315,6 +316,7 @@ namespace Converter
             this.ArtistTextBox.Name = "ArtistTextBox";
             this.ArtistTextBox.Size = new System.Drawing.Size(100, 23);
             this.ArtistTextBox.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.ArtistKeyPress);
+            this.ArtistTextBox.Click += new System.EventHandler(this.MenuTextBox_Click);
             // 
             // toolStripSeparator1
             // 

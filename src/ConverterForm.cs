@@ -66,7 +66,7 @@ namespace Converter
         private void playToolStripMenuItem_Click(object sender, EventArgs e)
         {
             foreach (ConvertFile file in Mp3ListView.SelectedObjects)
-                Process.Start(file.FilePath);
+                OpenWithSystem(file.FilePath);
         }
 
         private void Mp3ListView_DoubleClicked(object sender, MouseEventArgs e)
@@ -77,7 +77,18 @@ namespace Converter
         private void OpenFolderMenuItem_Click(object sender, EventArgs e)
         {
             foreach (ConvertFile file in Mp3ListView.SelectedObjects)
-                Process.Start(Path.GetDirectoryName(file.FilePath));
+                OpenWithSystem(Path.GetDirectoryName(file.FilePath));
+        }
+
+        /// <summary>
+        /// Opens a file or folder with the system's program. Mono's shell execute does not reach xdg-open, so on Linux it is called directly.
+        /// </summary>
+        static void OpenWithSystem(string path)
+        {
+            if (Environment.OSVersion.Platform == PlatformID.Unix)
+                Process.Start("xdg-open", "\"" + path + "\"");
+            else
+                Process.Start(path);
         }
 
         private void AddToItunes_Click(object sender, EventArgs e)
@@ -91,6 +102,20 @@ namespace Converter
         {
             foreach (ConvertFile file in Mp3ListView.SelectedObjects)
                 Engine.OpenSoundEditor(file.FilePath);
+        }
+
+        /// <summary>
+        /// Mono keeps Enter from a text box in a menu: it closes the menu, then raises the box's Click.
+        /// </summary>
+        private void MenuTextBox_Click(object sender, EventArgs e)
+        {
+            if (CompletedMenu.Visible)
+                return;
+            KeyPressEventArgs enter = new KeyPressEventArgs('\r');
+            if (sender == AlbumTextBox)
+                AlbumKeyPress(sender, enter);
+            else
+                ArtistKeyPress(sender, enter);
         }
 
         private void AdvancedButton_Click(object sender, EventArgs e)

@@ -225,7 +225,8 @@ namespace Converter.Tests
 
             ToolStripTextBox album = Get<ToolStripTextBox>("AlbumTextBox");
             album.Text = "Live";
-            Raise(album, "OnKeyPress", new KeyPressEventArgs('\r'));
+            // Enter as Mono hands it on (a Click after the menu closed), then as Windows does (a key press).
+            Raise(album, "OnClick", EventArgs.Empty);
             ToolStripTextBox artist = Get<ToolStripTextBox>("ArtistTextBox");
             artist.Text = "Band";
             Raise(artist, "OnKeyPress", new KeyPressEventArgs('\r'));
