@@ -21,7 +21,6 @@ namespace Converter
             Opacity = OpacityPercent / 100.0;
             TopMost = OnTop != 0;
             radioLow.Checked = LowQuality;
-            radioHigh.Checked = !LowQuality;
             if (CurrentFormat < comboBoxFormat.Items.Count)
                 comboBoxFormat.SelectedIndex = CurrentFormat;
             checkBoxKeep.Checked = KeepVideo;

@@ -171,7 +171,7 @@ namespace Converter
 
         static Bitmap ReadFrame(string video)
         {
-            string frame = Path.GetTempFileName() + ".png";
+            string frame = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".png");
             Process ffmpeg = Process.Start(new ProcessStartInfo("ffmpeg", "-nostdin -v error -y -i \"" + video + "\" -frames:v 1 \"" + frame + "\"") { UseShellExecute = false, RedirectStandardError = true });
             ffmpeg.StandardError.ReadToEnd();
             ffmpeg.WaitForExit();
@@ -193,8 +193,8 @@ namespace Converter
                 if (string.IsNullOrWhiteSpace(e.Data))
                     return;
                 lastError = e.Data.Trim();
-                if (lastError.StartsWith("Duration:"))
-                    duration = TimeSpan.Parse(lastError.Substring(9, 12)).TotalSeconds;
+                if (lastError.StartsWith("Duration:") && TimeSpan.TryParse(lastError.Substring(9, 12), out TimeSpan length))
+                    duration = length.TotalSeconds;
             };
             job.Ffmpeg.BeginErrorReadLine();
             string line;
