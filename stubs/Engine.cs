@@ -9,7 +9,6 @@ using System.Diagnostics;
 using System.Drawing;
 using System.IO;
 using System.Net;
-using System.Runtime.InteropServices;
 using System.Threading;
 using System.Windows.Forms;
 using iTunesLib;
@@ -240,20 +239,13 @@ namespace Converter
                         if (file.ConverterID == (int)job.ID)
                             file.bmp = job.Frame;
                 ConvertItemStatus record = new ConvertItemStatus { ID = job.ID, State = state, Downloaded = job.Downloaded, Converted = job.Converted };
-                record.Status.Text = (char*)Marshal.StringToHGlobalUni(status);
-                record.Error.Text = (char*)Marshal.StringToHGlobalUni(error);
-                record.Name.Text = (char*)Marshal.StringToHGlobalUni(job.Name);
-                record.Artist.Text = (char*)Marshal.StringToHGlobalUni("");
-                try
+                fixed (char* statusText = status, errorText = error, nameText = job.Name, artistText = "")
                 {
+                    record.Status.Text = statusText;
+                    record.Error.Text = errorText;
+                    record.Name.Text = nameText;
+                    record.Artist.Text = artistText;
                     return ConvertFile.ReportItemStatus(&record);
-                }
-                finally
-                {
-                    Marshal.FreeHGlobal((IntPtr)record.Status.Text);
-                    Marshal.FreeHGlobal((IntPtr)record.Error.Text);
-                    Marshal.FreeHGlobal((IntPtr)record.Name.Text);
-                    Marshal.FreeHGlobal((IntPtr)record.Artist.Text);
                 }
             }));
         }
