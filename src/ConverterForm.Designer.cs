@@ -894,7 +894,8 @@ namespace Converter
             this.Name = "ConverterForm";
             this.Text = "Download MP3";
             this.Load += new System.EventHandler(this.ConverterForm_Load);
-            this.DragEnter += new System.Windows.Forms.DragEventHandler(this.ConverterForm_DragDrop);
+            this.DragDrop += new System.Windows.Forms.DragEventHandler(this.ConverterForm_DragDrop);
+            this.DragEnter += new System.Windows.Forms.DragEventHandler(this.ConverterForm_DragEnter);
             this.CompletedMenu.ResumeLayout(false);
             ((System.ComponentModel.ISupportInitialize)(this.Mp3ListView)).EndInit();
             this.AdvancedGroup.ResumeLayout(false);

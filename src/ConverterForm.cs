@@ -152,11 +152,16 @@ namespace Converter
             TopMost = OnTop != 0;
         }
 
+        private void ConverterForm_DragEnter(object sender, DragEventArgs e)
+        {
+            if (e.Data.GetDataPresent(DataFormats.Text))
+                e.Effect = DragDropEffects.Copy;
+        }
+
         private void ConverterForm_DragDrop(object sender, DragEventArgs e)
         {
             if (e.Data.GetDataPresent(DataFormats.Text))
             {
-                e.Effect = DragDropEffects.Copy;
                 if (URLTextEdit.Text == UrlDefaultText)
                     URLTextEdit.Clear();
                 URLTextEdit.AppendText((string)e.Data.GetData(DataFormats.Text) + Environment.NewLine);

@@ -125,7 +125,12 @@ namespace Converter.Tests
         public void ALinkDroppedOnTheWindowLandsInTheUrlBox()
         {
             form.Show();
-            Raise(form, "OnDragEnter", new DragEventArgs(new DataObject(DataFormats.Text, "http://a/3.mp4"), 0, 0, 0, DragDropEffects.Copy, DragDropEffects.None));
+            var drag = new DragEventArgs(new DataObject(DataFormats.Text, "http://a/3.mp4"), 0, 0, 0, DragDropEffects.Copy, DragDropEffects.None);
+            string before = Get<TextBox>("URLTextEdit").Text;
+            Raise(form, "OnDragEnter", drag);
+            Assert.Equal(DragDropEffects.Copy, drag.Effect);
+            Assert.Equal(before, Get<TextBox>("URLTextEdit").Text);
+            Raise(form, "OnDragDrop", drag);
             Assert.Equal("http://a/3.mp4" + Environment.NewLine, Get<TextBox>("URLTextEdit").Text);
             Assert.True(form.StartButton.Enabled);
         }
