@@ -67,11 +67,7 @@ namespace Converter
         {
             if (ConvertFile.Form != null)
             {
-                System.IDisposable form = ConvertFile.Form;
-                if (form != null)
-                {
-                    form.Dispose();
-                }
+                ConvertFile.Form.Dispose();
             }
         }
 
@@ -386,11 +382,7 @@ namespace Converter
             {
                 if (Converter.ConvertFile.Form != null)
                 {
-                    System.IDisposable form = Converter.ConvertFile.Form;
-                    if (form != null)
-                    {
-                        form.Dispose();
-                    }
+                    Converter.ConvertFile.Form.Dispose();
                 }
             }
         }
