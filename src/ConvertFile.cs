@@ -251,8 +251,7 @@ namespace Converter
         public static int Remove(Converter.ConvertFile Item)
         {
             Converter.ConvertFile.AllFiles.Remove(Item);
-            int id = Item.converterID;
-            Converter.ConvertFile.FilesMap.Remove((UInt32)id);
+            Converter.ConvertFile.FilesMap.Remove((uint)Item.converterID);
             return 0;
         }
 
@@ -280,29 +279,19 @@ namespace Converter
             }
             byte* raw = (byte*)ItemStatus;
             string groupStatus;
-            string errorText;
-            string currentGroup;
-            int imageIndex;
-            string artistText;
-            string nameText;
-            string statusText;
-            uint id = (uint)(*(int*)raw);
+            uint id = *(uint*)raw;
             if (Converter.ConvertFile.FilesMap != null && Converter.ConvertFile.FilesMap.TryGetValue(id, out file) && file != null)
             {
                 file.convertedBytes = *(int*)(raw + 20);
                 file.downloadedBytes = *(int*)(raw + 16);
-                statusText = new string(Module1.cnf((std.ba*)(raw + 24)));
-                file.status = statusText;
-                nameText = new string(Module1.cnf((std.ba*)(raw + 80)));
-                file.fileName = nameText;
-                artistText = new string(Module1.cnf((std.ba*)(raw + 108)));
-                file.artist = artistText;
+                file.status = new string(Module1.cnf((std.ba*)(raw + 24)));
+                file.fileName = new string(Module1.cnf((std.ba*)(raw + 80)));
+                file.artist = new string(Module1.cnf((std.ba*)(raw + 108)));
                 // The cover bitmap is added to the form's image list only once. The returned index
                 // is kept, and ImageWasUpdate stops any re-adding on later reports.
                 if (file.ImageWasUpdate == 0 && file.bmp != null)
                 {
-                    imageIndex = Converter.ConvertFile.Form.AddImage(file.bmp);
-                    file.image = imageIndex;
+                    file.image = Converter.ConvertFile.Form.AddImage(file.bmp);
                     file.ImageWasUpdate = 1;
                 }
                 int state = *(int*)(raw + 8);
@@ -345,10 +334,9 @@ namespace Converter
                         break;
                     }
                 }
-                currentGroup = file.statusForGrouping;
                 // Groups are rebuilt only when the group actually changes. The row itself is
                 // refreshed on every report.
-                if (groupStatus != currentGroup)
+                if (groupStatus != file.statusForGrouping)
                 {
                     file.statusForGrouping = groupStatus;
                     Converter.ConvertFile.Form.RefreshGroups();
@@ -359,8 +347,7 @@ namespace Converter
                 if (state == 5 && Converter.ConvertFile.ShowErrorMessage != 0)
                 {
                     Converter.ConvertFile.ShowErrorMessage = 0;
-                    errorText = new string(Module1.cnf((std.ba*)(raw + 52)));
-                    Converter.ConvertFile.Form.ShowError(errorText);
+                    Converter.ConvertFile.Form.ShowError(new string(Module1.cnf((std.ba*)(raw + 52))));
                 }
                 return 0;
             }
