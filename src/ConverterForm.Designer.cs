@@ -995,7 +995,7 @@ namespace Converter
         
         private void AlbumKeyPress(object sender, KeyPressEventArgs e)
         {
-            if (e.KeyChar == 13)
+            if (e.KeyChar == (char)Keys.Enter)
             {
                 foreach (ConvertFile file in Mp3ListView.SelectedObjects)
                 {
@@ -1008,7 +1008,7 @@ namespace Converter
 
         private void ArtistKeyPress(object sender, KeyPressEventArgs e)
         {
-            if (e.KeyChar == 13)
+            if (e.KeyChar == (char)Keys.Enter)
             {
                 foreach (ConvertFile file in Mp3ListView.SelectedObjects)
                 {
