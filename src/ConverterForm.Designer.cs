@@ -989,7 +989,6 @@ namespace Converter
             if (e.Column.Text == "Artist")
             {
                 RefreshFile(SelectedObj);
-                string name = ((TextBox)e.Control).Text;
             }
         }
         

@@ -16,7 +16,6 @@ namespace BrightIdeasSoftware
     public class CellEditEventArgs : EventArgs
     {
         public OLVColumn Column { get; set; }
-        public Control Control { get; set; }
     }
 
     public class OLVColumn : ColumnHeader
